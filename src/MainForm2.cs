@@ -661,7 +661,7 @@ public sealed class MainForm2 : Form
         //TCP 서버 리스트 헤더 구성
         TCP_ListHeadInfo();
 
-        if (AppConfig.MainServerNumber < 14 || AppConfig.LicenseKey.Length < 5)
+        if (AppConfig.MainServerNumber < 14 || AppConfig.g_Dec_Registercode.Length < 5)
         {
             cmdDel_Click(null, null);
         }

@@ -470,7 +470,6 @@ namespace easyDnc5
             try
             {
                 Clipboard.SetText(txtReceived.SelectedText, TextDataFormat.Text);
-                txtReceived.SelectedText = string.Empty;
             }
             catch { }
         }
@@ -483,7 +482,11 @@ namespace easyDnc5
 
         private void cutToolStripMenuItem_Click(Object sender, EventArgs e)
         {
-            try { Clipboard.SetText(txtReceived.SelectedText, TextDataFormat.Text); }
+            try
+            {
+                Clipboard.SetText(txtReceived.SelectedText, TextDataFormat.Text);
+                txtReceived.SelectedText = string.Empty;
+            }
             catch { }
         }
 
@@ -506,7 +509,7 @@ namespace easyDnc5
 
         private void pbLog_Click(object sender, EventArgs e)
         {
-            AppConfig.ia.ly(_ctlMasterLink.cc());
+            AppConfig.Sidebar.CloseChildForm(_ctlMasterLink.GetIndex());
         }
 
         private void btnSettingHelpClose_Click(Object sender, EventArgs e)

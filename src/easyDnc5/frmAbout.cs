@@ -332,7 +332,7 @@ namespace easyDnc5
                     this.txtSN4.Text = string.Empty;
                     return;
                 }
-                if ((str.IndexOf("/") > 1) || ((str.Length == 16) && (str.Substring(14, 2) == AppConfig.ComputeCheckDigits(str.Substring(0, 14)))))
+                if ((str.IndexOf("/") > 1) || ((str.Length == 16) && (str.Substring(14, 2) == AppConfig.ComputeCheckCode(str.Substring(0, 14)))))
                 {
                     if (AppConfig.RegisterTryCount > 3)
                     {
@@ -375,7 +375,7 @@ namespace easyDnc5
                 {
                     if (str == AppConfig.Global_MachineCode())
                     {
-                        AppConfig.RegisterMachine(str);
+                        AppConfig.SaveRegisterCode(str);
                         AppConfig._TestVersion = 428;
                     }
                     else
@@ -411,8 +411,8 @@ namespace easyDnc5
                 this.Anchor = ((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right;
                 this.Left = 0;
                 this.Top = 0;
-                this.Height = AppConfig._ScreenH;
-                this.Width = AppConfig._ScreenW;
+                this.Height = AppConfig.ChildHeight;
+                this.Width = AppConfig.ChildWidth;
                 this.panel2.Left = (this.Width / 2) - (this.panel2.Width / 2);
                 this.panel2.Top = (this.Height / 2) - (this.panel2.Height / 2);
             }
