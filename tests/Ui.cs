@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using System.IO.Ports;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using NUnit.Framework;
@@ -17,20 +20,24 @@ using NUnit.Framework;
 public abstract class UiTest
 {
     protected MainForm2 main;
+    /// <summary>The machine's end of the serial line (cnc1).</summary>
+    protected SerialPort machine;
     private Process line;
     private string oldFolder;
+    private static bool answering = false;
+    private System.Windows.Forms.Timer guard;
+    private string unexpected;
 
     protected static string Today(int days)
     {
         return DateTime.Today.AddDays(days).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
     }
 
-    /// <summary>Settings text: every global key (a trial started today), the extra lines, and one
-    /// [server] block per machine, each given as its key=value lines.</summary>
+    /// <summary>Settings text: a trial started today, the extra global lines, and one [server]
+    /// block per machine, each given as its key=value lines.</summary>
     protected static string Settings(string extra, params string[] machines)
     {
-        string text = "FormWidth=744\nFormHeight=454\nisWar3Mode=False\nhn=False\nRegisterCode=\n"
-            + "FirstUse=" + Today(0) + "\nRegisterTryCount=0\n" + extra + "\n";
+        string text = "FirstUse=" + Today(0) + "\n" + extra + "\n";
         foreach (string machine in machines)
         {
             text += "[server]\n" + machine + "\n";
@@ -45,11 +52,31 @@ public abstract class UiTest
         string folder = Path.Combine(Path.GetTempPath(), "dnc-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(folder);
         Environment.CurrentDirectory = folder;
+
+        // A modal window that no Answer expects is closed, so that the run goes on, and fails
+        // the test.
+        unexpected = null;
+        guard = new System.Windows.Forms.Timer();
+        guard.Interval = 1000;
+        guard.Tick += delegate
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                if (form.Modal && !answering)
+                {
+                    unexpected = form.GetType().Name == "MessageBoxForm" ? (string)Field(form, "msgbox_text") : form.Text;
+                    form.DialogResult = DialogResult.Cancel;
+                    return;
+                }
+            }
+        };
+        guard.Start();
     }
 
     [TearDown]
     public void CloseAll()
     {
+        guard.Dispose();
         if (main != null)
         {
             main.Close();
@@ -58,22 +85,25 @@ public abstract class UiTest
         }
         if (line != null)
         {
+            machine.Close();
             line.Kill();
             line.WaitForExit();
             line = null;
         }
         Environment.CurrentDirectory = oldFolder;
+        Assert.IsNull(unexpected, "a window that the test did not expect");
     }
 
-    /// <summary>Writes the settings file, loads its global keys as a start does, and shows the
-    /// main window; returns the text of the message box that its start shows.</summary>
+    /// <summary>Writes the settings file (none for null) and starts the program as a new process
+    /// would: AppConfig initialized afresh, the main window shown. Returns the text of the message
+    /// box that the start shows.</summary>
     protected string Start(string settings)
     {
         if (settings != null)
         {
             File.WriteAllText("settings.ini", settings);
         }
-        AppConfig.LoadConfig();
+        typeof(AppConfig).TypeInitializer.Invoke(null, null);
         main = new MainForm2();
         return Answer(DialogResult.OK, main.Show);
     }
@@ -86,6 +116,30 @@ public abstract class UiTest
         {
             Thread.Sleep(50);
         }
+        machine = new SerialPort("cnc1");
+        machine.ReadTimeout = 5000;
+        machine.Open();
+    }
+
+    protected void Send(byte[] bytes)
+    {
+        machine.Write(bytes, 0, bytes.Length);
+    }
+
+    protected void Send(string text)
+    {
+        Send(Encoding.GetEncoding(1252).GetBytes(text));
+    }
+
+    /// <summary>Reads what the program sends until count bytes came.</summary>
+    protected byte[] Receive(int count)
+    {
+        byte[] bytes = new byte[count];
+        for (int read = 0; read < count; )
+        {
+            read += machine.Read(bytes, read, count - read);
+        }
+        return bytes;
     }
 
     /// <summary>Runs the action and answers the first message box it shows; returns the box's
@@ -93,31 +147,42 @@ public abstract class UiTest
     protected static string Answer(DialogResult result, Action action)
     {
         string text = null;
+        Answer(delegate (Form box)
+        {
+            text = (string)Field(box, "msgbox_text");
+            box.DialogResult = result;
+        }, action);
+        return text;
+    }
+
+    /// <summary>Runs the action and hands the first modal window it opens to answer.</summary>
+    protected static void Answer(Action<Form> answer, Action action)
+    {
         System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
         timer.Interval = 50;
         timer.Tick += delegate
         {
             foreach (Form form in Application.OpenForms)
             {
-                if (form.GetType().Name == "MessageBoxForm")
+                if (form.Modal)
                 {
                     timer.Stop();
-                    text = (string)Field(form, "msgbox_text");
-                    form.DialogResult = result;
+                    answer(form);
                     return;
                 }
             }
         };
         timer.Start();
+        answering = true;
         try
         {
             action();
         }
         finally
         {
+            answering = false;
             timer.Dispose();
         }
-        return text;
     }
 
     protected static object Field(object owner, string name)
@@ -141,6 +206,47 @@ public abstract class UiTest
     protected void Click(string button)
     {
         Field<Button>(main, button).PerformClick();
+    }
+
+    /// <summary>Clicks a control that has no PerformClick, such as a label.</summary>
+    protected static void Raise(Control control)
+    {
+        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(control, new object[] { EventArgs.Empty });
+    }
+
+    protected MainForm Window(int index)
+    {
+        return Field<List<MainForm>>(main, "tcp_server")[index];
+    }
+
+    protected static T View<T>(Control window) where T : Control
+    {
+        foreach (Control control in window.Controls)
+        {
+            if (control is T)
+            {
+                return (T)control;
+            }
+        }
+        return null;
+    }
+
+    /// <summary>Opens a machine's window from its pop-up: cmdSbConnect the local link,
+    /// cmdSbAbout the port scan, mnuShow (the context menu's first item) the remote link.</summary>
+    protected MainForm Open(int index, string button)
+    {
+        ClickItem(index);
+        if (button == "mnuShow")
+        {
+            Click("cmdSbRestart");
+            Field<ToolStripMenuItem>(main, "mnuShow").PerformClick();
+        }
+        else
+        {
+            Click(button);
+        }
+        return Window(index);
     }
 
     /// <summary>Clicks a machine in the side list.</summary>
