@@ -131,14 +131,15 @@ public abstract class UiTest
         Send(Encoding.GetEncoding(1252).GetBytes(text));
     }
 
-    /// <summary>Reads what the program sends until count bytes came.</summary>
+    /// <summary>What the program sent, once count bytes came or five seconds passed.</summary>
     protected byte[] Receive(int count)
     {
-        byte[] bytes = new byte[count];
-        for (int read = 0; read < count; )
+        for (int i = 0; i < 100 && machine.BytesToRead < count; i++)
         {
-            read += machine.Read(bytes, read, count - read);
+            Pump(50);
         }
+        byte[] bytes = new byte[machine.BytesToRead];
+        machine.Read(bytes, 0, bytes.Length);
         return bytes;
     }
 
