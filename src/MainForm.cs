@@ -23,6 +23,8 @@ public class MainForm : Form
         host = ctl;
         Text = host.wb();
         Size = new Size(AppConfig.ChildWidth, AppConfig.ChildHeight);
+        // Placed at the top left, so that it fills the machine area beside the list.
+        StartPosition = FormStartPosition.Manual;
         FormClosed += new FormClosedEventHandler(MainForm_FormClosed);
     }
 
