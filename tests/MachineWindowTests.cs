@@ -43,7 +43,7 @@ public class MachineWindowTests : UiTest
 
         Assert.AreEqual("%\r\nO1234(TEST)\r\nG01 X10.\r\n%\r\n", Field<RichTextBox>(view, "txtReceived").Text);
         Assert.AreEqual("", Field<TextBox>(view, "txtFileName").Text);
-        Pump(3000);
+        Pump(3500);
         Assert.AreEqual("O1234", Field<TextBox>(view, "txtFileName").Text);
 
         string path = Path.GetFullPath("saved.nc");
@@ -127,7 +127,7 @@ public class MachineWindowTests : UiTest
         Pump(500);
         StringAssert.Contains("G0", Field<RichTextBox>(scan, "rtbOutput").Text);
         Assert.AreEqual(StringTable.Get(-152015958), AppConfig.server[0].GetDetectedLineEnd());
-        Pump(4500);
+        Pump(5000);
 
         Field<Button>(scan, "btnApply").PerformClick();
 

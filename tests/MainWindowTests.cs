@@ -206,7 +206,7 @@ public class MainWindowTests : UiTest
     }
 
     [Test]
-    public void DefaultModeCutsTheMenuToCascade()
+    public void DefaultModeCutsTheMenuToOneButton()
     {
         Start(Settings("", "name=A"));
 
