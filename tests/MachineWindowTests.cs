@@ -158,8 +158,7 @@ public class MachineWindowTests : UiTest
 
         window = Open(0, "cmdSbAbout");
         Assert.IsTrue(window.Visible);
-        typeof(Form).GetMethod("OnResizeEnd", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-            .Invoke(main, new object[] { System.EventArgs.Empty });
+        EndResize();
 
         Assert.IsFalse(window.Visible);
     }

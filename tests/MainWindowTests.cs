@@ -179,7 +179,7 @@ public class MainWindowTests : UiTest
         Start(Settings("", "name=A"));
 
         main.Size = new Size(900, 600);
-        typeof(Form).GetMethod("OnResizeEnd", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { EventArgs.Empty });
+        EndResize();
         main.Close();
 
         StringAssert.Contains("FormWidth=900\nFormHeight=600\n", File.ReadAllText("settings.ini"));

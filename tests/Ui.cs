@@ -257,6 +257,12 @@ public abstract class UiTest
             .Invoke(AppConfig.server[index], new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0) });
     }
 
+    /// <summary>Ends a resize of the main window, as the window system does after the user's.</summary>
+    protected void EndResize()
+    {
+        typeof(Form).GetMethod("OnResizeEnd", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { EventArgs.Empty });
+    }
+
     protected static void Pump(int milliseconds)
     {
         AppConfig.Wait(milliseconds);
