@@ -12,8 +12,10 @@ export LD_PRELOAD="$top/run/modemlines.so" MONO_IOMAP=all
 
 case "${1:-}" in
 test)
+    # In process: under Mono the separate test agent can close its connection
+    # before it answers the runner's last call, which fails a passing run.
     mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/nunit.consolerunner/3.16.3/tools/nunit3-console.exe" \
-        "$top/tests/bin/Release/net48/Dnc.Tests.dll" --noresult
+        "$top/tests/bin/Release/net48/Dnc.Tests.dll" --noresult --inprocess
     ;;
 start)
     cd "$top/run"
