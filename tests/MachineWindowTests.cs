@@ -85,8 +85,9 @@ public class MachineWindowTests : UiTest
     {
         StartLine();
         byte[] program = Bytes("%\r\nO1234(REQUESTED)\r\n" + new string('X', 200) + "\r\nM30\r\n%\r\n");
-        File.WriteAllBytes("O1234", program);
-        Start(Settings("", "name=A"));
+        Directory.CreateDirectory("progs");
+        File.WriteAllBytes(Path.Combine("progs", "O1234"), program);
+        Start(Settings("", "name=A\nfolder=progs"));
         MainForm window = Open(0, "mnuShow");
 
         Send("REQ(O1234)\r\n");
