@@ -78,6 +78,14 @@ public class MachineWindowTests : UiTest
 
         Assert.AreEqual("", window.wm());
         Assert.AreEqual("", Field<TextBox>(view, "txtRSend").Text);
+
+        // A capture subfolder goes between the folder and the name.
+        Directory.CreateDirectory("sub");
+        AppConfig.server[0].Settings["bq"] = "sub";
+        Send("%\r\nO6666(PART)\r\nG00 X2.\r\n%\r\n");
+        Pump(4500);
+
+        StringAssert.Contains("G00 X2.", File.ReadAllText(Path.Combine("sub", "6666")));
     }
 
     [Test]

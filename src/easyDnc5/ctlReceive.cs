@@ -200,12 +200,12 @@ namespace easyDnc5
                 {
                     string temp1 = string.Empty;
                     strMessage = saveFile();
-                    // The path is cg() joined with the derived name, plus bq as a subfolder when
-                    // set. Doubled backslashes are collapsed afterwards.
+                    // The path is cg() joined with the derived name, with bq as a subfolder in
+                    // between when set. Doubled backslashes are collapsed afterwards.
                     string savefile = _ctlMasterLink.cg() + "\\" + strMessage;
                     if (_ctlMasterLink.bq != string.Empty)
                     {
-                        savefile = savefile + "\\" + _ctlMasterLink.bq;
+                        savefile = _ctlMasterLink.cg() + "\\" + _ctlMasterLink.bq + "\\" + strMessage;
                     }
                     savefile = savefile.Replace("\\\\", "\\");
                     //Save Data Capture file
@@ -392,17 +392,20 @@ namespace easyDnc5
 
         public void DataReceived_Event()
         {
-            // The serial port can raise this off the UI thread. The read and AppendText must run
-            // on the control's thread, so the call is marshalled with Invoke.
+            // The serial port can raise this off the UI thread. The read, AppendText and hiding
+            // the notice panel must run on the control's thread, so they are marshalled with Invoke.
             if (txtReceived.InvokeRequired)
                 this.Invoke(_methodDelegate);
             else
                 DataReceived();
 
-            if (pnlRemoteError.Visible)
+            this.Invoke((MethodInvoker)delegate
             {
-                pnlRemoteError.Visible = false;
-            }
+                if (pnlRemoteError.Visible)
+                {
+                    pnlRemoteError.Visible = false;
+                }
+            });
         }
 
         private void DataReceived()
