@@ -550,7 +550,7 @@ public sealed class MainForm2 : Form
             else
             {
                 ScrollTop -= 49;
-                ScrollHeight += 48;
+                ScrollHeight += 49;
             }
         }
 
@@ -640,6 +640,7 @@ public sealed class MainForm2 : Form
         {
             AppConfig.MiniMode = false;
         }
+        graphics.Dispose();
 
         AppConfig.Sidebar = this;
 

@@ -163,20 +163,22 @@ namespace easyDnc5 {
             }
             string text = string.Empty;
             byte[] buffer = new byte[port.BytesToRead];
+            int count = 0;
             try {
-                port.Read(buffer, 0, buffer.Length);
+                count = port.Read(buffer, 0, buffer.Length);
             } catch {
             }
+            System.Array.Resize(ref buffer, count);
             text = System.Text.Encoding.GetEncoding(850).GetString(buffer);
             bool scroll = false;
             if (!baudDetected) {
                 foreach (byte value in buffer) {
                     byte ch = value;
-                    // A byte above 127 has 127 subtracted before the test. So 0xB1 (177) becomes
-                    // 50, the digit '2', and still counts as valid. This lets a parity bit set in
+                    // A byte above 127 has 128 subtracted before the test. So 0xB1 (177) becomes
+                    // 49, the digit '1', and still counts as valid. This lets a parity bit set in
                     // bit 7 count toward the baud score.
                     if (ch > 127) {
-                        ch -= 127;
+                        ch -= 128;
                     }
                     // Only digits 0-9 and uppercase A-Z score +1. Everything else, including
                     // spaces and line breaks, scores -1.

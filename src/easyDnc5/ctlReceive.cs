@@ -86,6 +86,7 @@ namespace easyDnc5
             }
             //Show Path File dialog
             txtFileName.Text = sfdSaveDialog.FileName;
+            sfdSaveDialog.Dispose();
         }
 
         public void resizeEnd_Event(object sender, EventArgs e)
@@ -194,6 +195,7 @@ namespace easyDnc5
                             DrawRecordBox(strMessage.Trim());
                             break;
                         }
+                        if (!findstart) { strMessage = string.Empty; }
                     }
                 }
                 else
@@ -336,7 +338,7 @@ namespace easyDnc5
         private void pnlPop_MouseDown(object sender, MouseEventArgs e)
         {
             //Check Y axis
-            Point p = this.PointToClient(Control.MousePosition);
+            Point p = pnlPop.PointToClient(Control.MousePosition);
             // Only a press in the top 25 px of the popup starts a drag, so clicks in its text box
             // do not move it.
             if (p.Y > 25)
@@ -647,7 +649,7 @@ namespace easyDnc5
             this.clearAllToolStripMenuItem.Name = "clearAllToolStripMenuItem";
             this.clearAllToolStripMenuItem.Size = new System.Drawing.Size(122, 22);
             this.clearAllToolStripMenuItem.Text = "Clear";
-            this.clearAllToolStripMenuItem.Click += new System.EventHandler(this.deleteToolStripMenuItem_Click);
+            this.clearAllToolStripMenuItem.Click += new System.EventHandler(this.clearAllToolStripMenuItem_Click);
             // 
             // txtFileName
             // 
