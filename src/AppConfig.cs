@@ -27,7 +27,7 @@ public static class AppConfig
     /// <summary>Hides the receive view's close button.</summary>
     public static bool hn = false;
 
-    /// <summary>Names of System.IO.Ports.Handshake, indexed by a machine's wd().</summary>
+    /// <summary>Names of System.IO.Ports.Handshake, indexed by a machine's GetHandshake().</summary>
     public static string[] ib = Enum.GetNames(typeof(Handshake));
 
     public static readonly string ProductName = "DNC";

@@ -55,40 +55,40 @@ public class IScanHost : UserControl
     public int GetIndex() { return index; }
     public void SetIndex(int value) { index = value; }
 
-    public string wb() { return Settings["name"]; }
+    public string GetName() { return Settings["name"]; }
     public void SetName(string value)
     {
         Settings["name"] = value;
         lblName.Text = value;
     }
 
-    public string ce() { return "COM" + Settings["port"]; }
+    public string GetPortName() { return "COM" + Settings["port"]; }
     public void SetPortNumber(int value) { Settings["port"] = value.ToString(); }
 
-    public int wf() { return AppConfig.ParseInt(Settings["baud"]); }
+    public int GetBaudRate() { return AppConfig.ParseInt(Settings["baud"]); }
     public void SetBaudRate(int value) { Settings["baud"] = value.ToString(); }
 
-    public string ck() { return Settings["parity"]; }
+    public string GetParity() { return Settings["parity"]; }
     public void SetParity(string value) { Settings["parity"] = value; }
 
-    public int wg() { return AppConfig.ParseInt(Settings["databits"]); }
+    public int GetDataBits() { return AppConfig.ParseInt(Settings["databits"]); }
     public void SetDataBits(int value) { Settings["databits"] = value.ToString(); }
 
-    public int wh() { return AppConfig.ParseInt(Settings["stopbits"]); }
+    public int GetStopBits() { return AppConfig.ParseInt(Settings["stopbits"]); }
     public void SetStopBits(int value) { Settings["stopbits"] = value.ToString(); }
 
     /// <summary>"\n" when the line end is the LF setting, else "\r".</summary>
-    public string co() { return Settings["eol"] == StringTable.Get(-152015958) ? "\n" : "\r"; }
+    public string GetEndOfLine() { return Settings["eol"] == StringTable.Get(-152015958) ? "\n" : "\r"; }
     public void SetEndOfLine(string value) { Settings["eol"] = value; }
 
     public string GetDetectedLineEnd() { return detectedLineEnd; }
     public void SetDetectedLineEnd(string value) { detectedLineEnd = value; }
 
     /// <summary>Index into the names of System.IO.Ports.Handshake (AppConfig.ib).</summary>
-    public int wd() { return AppConfig.ParseInt(Settings["handshake"]); }
+    public int GetHandshake() { return AppConfig.ParseInt(Settings["handshake"]); }
 
     /// <summary>The folder that programs are sent from and captures are saved to.</summary>
-    public string cg() { return Settings["folder"]; }
+    public string GetFolder() { return Settings["folder"]; }
 
     /// <summary>Quiet seconds after the last data before the received text is taken.</summary>
     public int bn { get { return AppConfig.ParseInt(Settings["bn"]); } }

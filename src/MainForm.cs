@@ -21,7 +21,7 @@ public class MainForm : Form
     public MainForm(IScanHost ctl)
     {
         host = ctl;
-        Text = host.wb();
+        Text = host.GetName();
         Size = new Size(AppConfig.ChildWidth, AppConfig.ChildHeight);
         // Placed at the top left, so that it fills the machine area beside the list.
         StartPosition = FormStartPosition.Manual;
@@ -30,12 +30,12 @@ public class MainForm : Form
 
     public void hOption(int option)
     {
-        ScanPort.PortName = host.ce();
-        ScanPort.BaudRate = host.wf();
-        ScanPort.Parity = host.ck() == StringTable.Get(-152015952) ? Parity.Even : Parity.None;
-        ScanPort.DataBits = host.wg();
-        ScanPort.StopBits = (StopBits)host.wh();
-        ScanPort.Handshake = (Handshake)host.wd();
+        ScanPort.PortName = host.GetPortName();
+        ScanPort.BaudRate = host.GetBaudRate();
+        ScanPort.Parity = host.GetParity() == StringTable.Get(-152015952) ? Parity.Even : Parity.None;
+        ScanPort.DataBits = host.GetDataBits();
+        ScanPort.StopBits = (StopBits)host.GetStopBits();
+        ScanPort.Handshake = (Handshake)host.GetHandshake();
 
         Control view;
         if (option == 2)
@@ -61,7 +61,7 @@ public class MainForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(host.ce() + ": " + ex.Message, host.wb());
+            MessageBox.Show(host.GetPortName() + ": " + ex.Message, host.GetName());
         }
 
         AppConfig.Sidebar.RunItemAction(host.GetIndex());
@@ -124,7 +124,7 @@ public class MainForm : Form
     /// <summary>Sends the box's text to the machine.</summary>
     public void hi(RichTextBox box)
     {
-        easyDnc5.ctlSend panel = new easyDnc5.ctlSend(ScanPort, host, host.wb(), box.Text);
+        easyDnc5.ctlSend panel = new easyDnc5.ctlSend(ScanPort, host, host.GetName(), box.Text);
         panel.Dock = DockStyle.Fill;
         Controls.Add(panel);
         panel.BringToFront();

@@ -141,12 +141,12 @@ public class MachineWindowTests : UiTest
         Field<Button>(scan, "btnApply").PerformClick();
 
         IScanHost host = AppConfig.server[0];
-        Assert.AreEqual("COM1", host.ce());
-        Assert.AreEqual(9600, host.wf());
-        Assert.AreEqual(7, host.wg());
-        Assert.AreEqual(StringTable.Get(-152015952), host.ck());
-        Assert.AreEqual(2, host.wh());
-        Assert.AreEqual("\n", host.co());
+        Assert.AreEqual("COM1", host.GetPortName());
+        Assert.AreEqual(9600, host.GetBaudRate());
+        Assert.AreEqual(7, host.GetDataBits());
+        Assert.AreEqual(StringTable.Get(-152015952), host.GetParity());
+        Assert.AreEqual(2, host.GetStopBits());
+        Assert.AreEqual("\n", host.GetEndOfLine());
         Assert.AreEqual("1", host.bootMode);
         StringAssert.Contains("bootMode=1", File.ReadAllText("settings.ini"));
         Assert.IsFalse(window.Visible);

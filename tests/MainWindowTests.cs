@@ -13,8 +13,8 @@ public class MainWindowTests : UiTest
         Start(Settings("", "name=Lathe", "name=Mill"));
 
         Assert.AreEqual(2, AppConfig.server.Count);
-        Assert.AreEqual("Lathe", AppConfig.server[0].wb());
-        Assert.AreEqual("Mill", AppConfig.server[1].wb());
+        Assert.AreEqual("Lathe", AppConfig.server[0].GetName());
+        Assert.AreEqual("Mill", AppConfig.server[1].GetName());
         Assert.AreSame(Field(main, "picScroll"), AppConfig.server[1].Parent);
         Assert.AreEqual(80, AppConfig.server[1].Top);
     }
@@ -25,7 +25,7 @@ public class MainWindowTests : UiTest
         Start(null);
 
         Assert.AreEqual(1, AppConfig.server.Count);
-        Assert.AreEqual("서버1", AppConfig.server[0].wb());
+        Assert.AreEqual("서버1", AppConfig.server[0].GetName());
         StringAssert.Contains("[server]\nname=서버1\n", File.ReadAllText("settings.ini"));
     }
 
@@ -37,7 +37,7 @@ public class MainWindowTests : UiTest
         Click("cmdAdd");
 
         Assert.AreEqual(3, AppConfig.server.Count);
-        Assert.AreEqual("서버3", AppConfig.server[2].wb());
+        Assert.AreEqual("서버3", AppConfig.server[2].GetName());
         Assert.AreEqual(160, AppConfig.server[2].Top);
         Assert.AreEqual(2, AppConfig.server[2].GetIndex());
         StringAssert.Contains("name=서버3", File.ReadAllText("settings.ini"));
@@ -96,7 +96,7 @@ public class MainWindowTests : UiTest
         Answer(DialogResult.Yes, delete.PerformClick);
 
         Assert.AreEqual(2, AppConfig.server.Count);
-        Assert.AreEqual("B", AppConfig.server[0].wb());
+        Assert.AreEqual("B", AppConfig.server[0].GetName());
         Assert.AreEqual(0, AppConfig.server[0].GetIndex());
         Assert.AreEqual(0, AppConfig.server[0].Top);
         Assert.AreEqual(1, AppConfig.server[1].GetIndex());

@@ -40,17 +40,17 @@ namespace easyDnc5
             {
                 pbLog.Visible = false;
             }
-            if (_ctlMasterLink.co() == "\n")
+            if (_ctlMasterLink.GetEndOfLine() == "\n")
             {
                 // When the link's line end is "\n", the two codes swap. Incoming 13 then becomes
                 // the CR LF pair and incoming 10 is dropped.
                 _carriageReturn = 10;
                 _lineFeed = 13;
             }
-            lblLinkDes.Text += "\r\n" + _ctlMasterLink.wb() + " [";
-            lblLinkDes.Text = lblLinkDes.Text + "] " + _ctlMasterLink.ce() + "\r\n";
-            lblLinkDes.Text = lblLinkDes.Text + _ctlMasterLink.wf() + ", " + _ctlMasterLink.ck().Substring(0, 1) + ", " + _ctlMasterLink.wg() + ", " + _ctlMasterLink.wh() + "\r\n";
-            lblLinkDes.Text += "DB#" + AppConfig.ib[_ctlMasterLink.wd()];
+            lblLinkDes.Text += "\r\n" + _ctlMasterLink.GetName() + " [";
+            lblLinkDes.Text = lblLinkDes.Text + "] " + _ctlMasterLink.GetPortName() + "\r\n";
+            lblLinkDes.Text = lblLinkDes.Text + _ctlMasterLink.GetBaudRate() + ", " + _ctlMasterLink.GetParity().Substring(0, 1) + ", " + _ctlMasterLink.GetDataBits() + ", " + _ctlMasterLink.GetStopBits() + "\r\n";
+            lblLinkDes.Text += "DB#" + AppConfig.ib[_ctlMasterLink.GetHandshake()];
             if (_isRemoteLink)
             {
                 lblMil.Text = "Remote link:";
@@ -76,7 +76,7 @@ namespace easyDnc5
         {
             //Saving Dialog
             SaveFileDialog sfdSaveDialog = new SaveFileDialog();
-            sfdSaveDialog.InitialDirectory = _ctlMasterLink.cg();
+            sfdSaveDialog.InitialDirectory = _ctlMasterLink.GetFolder();
             sfdSaveDialog.RestoreDirectory = true;
             if (sfdSaveDialog.ShowDialog() == DialogResult.OK)
             {
@@ -202,12 +202,12 @@ namespace easyDnc5
                 {
                     string temp1 = string.Empty;
                     strMessage = saveFile();
-                    // The path is cg() joined with the derived name, with bq as a subfolder in
+                    // The path is GetFolder() joined with the derived name, with bq as a subfolder in
                     // between when set. Doubled backslashes are collapsed afterwards.
-                    string savefile = _ctlMasterLink.cg() + "\\" + strMessage;
+                    string savefile = _ctlMasterLink.GetFolder() + "\\" + strMessage;
                     if (_ctlMasterLink.bq != string.Empty)
                     {
-                        savefile = _ctlMasterLink.cg() + "\\" + _ctlMasterLink.bq + "\\" + strMessage;
+                        savefile = _ctlMasterLink.GetFolder() + "\\" + _ctlMasterLink.bq + "\\" + strMessage;
                     }
                     savefile = savefile.Replace("\\\\", "\\");
                     //Save Data Capture file

@@ -33,7 +33,7 @@ namespace easyDnc5
             }
             else
             {
-                string path = Path.Combine(ctl.cg(), name);
+                string path = Path.Combine(ctl.GetFolder(), name);
                 if (!File.Exists(path))
                 {
                     txtSent.Text = "File not found: " + path;
