@@ -91,17 +91,17 @@ public class IScanHost : UserControl
     public string GetFolder() { return Settings["folder"]; }
 
     /// <summary>Quiet seconds after the last data before the received text is taken.</summary>
-    public int bn { get { return AppConfig.ParseInt(Settings["bn"]); } }
+    public int QuietSeconds { get { return AppConfig.ParseInt(Settings["bn"]); } }
     /// <summary>Marks a remote link's request for a program.</summary>
-    public string bp { get { return Settings["bp"]; } }
+    public string RequestMarker { get { return Settings["bp"]; } }
     /// <summary>Subfolder added to a capture's path when set.</summary>
-    public string bq { get { return Settings["bq"]; } }
+    public string SubFolder { get { return Settings["bq"]; } }
     /// <summary>Prefix of a program's name in the received text.</summary>
-    public string bv { get { return Settings["bv"]; } }
-    /// <summary>"YES" keeps the prefix bv in the derived name.</summary>
-    public string bw { get { return Settings["bw"]; } }
+    public string NamePrefix { get { return Settings["bv"]; } }
+    /// <summary>"YES" keeps NamePrefix in the derived name.</summary>
+    public string KeepPrefix { get { return Settings["bw"]; } }
     /// <summary>"YES" also accepts &gt; &lt; ~ | in a name.</summary>
-    public string bs { get { return Settings["bs"]; } }
+    public string AllowSymbols { get { return Settings["bs"]; } }
     public string bootMode { get { return Settings["bootMode"]; } }
     public string startMode { get { return Settings["startMode"]; } }
 

@@ -133,10 +133,10 @@ namespace easyDnc5
         {
             string strMessage = string.Empty;
 
-            // The timer ticks every 1000 ms. With bn = 2, the work runs on the third tick after
-            // the last data, so roughly three quiet seconds.
+            // The timer ticks every 1000 ms. With QuietSeconds = 2, the work runs on the third tick
+            // after the last data, so roughly three quiet seconds.
             _inactivity += 1;
-            if (_inactivity < _ctlMasterLink.bn + 1) { return; }
+            if (_inactivity < _ctlMasterLink.QuietSeconds + 1) { return; }
             // Stop before saving so a slow save cannot re-enter this handler. The next received
             // data restarts the timer.
             tmrAutoSave.Enabled = false;
@@ -151,15 +151,15 @@ namespace easyDnc5
             {
                 string strlist = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ ._-,";
                 bool findstart = false;
-                // Remote mode: if the marker bp is present, read the requested name after it.
+                // Remote mode: if RequestMarker is present, read the requested name after it.
                 // Otherwise save what arrived as a capture file.
-                int temp = txtReceived.Text.IndexOf(_ctlMasterLink.bp);
+                int temp = txtReceived.Text.IndexOf(_ctlMasterLink.RequestMarker);
                 if (temp > -1)
                 {
                     findstart = true;
                     // Collection starts right after the marker, even before any '('. The '(' is
                     // skipped and turns collection on. ')' or a line end turns it off.
-                    temp += _ctlMasterLink.bp.Length;
+                    temp += _ctlMasterLink.RequestMarker.Length;
 
                     for (int i = temp; i < txtReceived.Text.Length; i++)
                     {
@@ -202,12 +202,12 @@ namespace easyDnc5
                 {
                     string temp1 = string.Empty;
                     strMessage = saveFile();
-                    // The path is GetFolder() joined with the derived name, with bq as a subfolder in
+                    // The path is GetFolder() joined with the derived name, with SubFolder in
                     // between when set. Doubled backslashes are collapsed afterwards.
                     string savefile = _ctlMasterLink.GetFolder() + "\\" + strMessage;
-                    if (_ctlMasterLink.bq != string.Empty)
+                    if (_ctlMasterLink.SubFolder != string.Empty)
                     {
-                        savefile = _ctlMasterLink.GetFolder() + "\\" + _ctlMasterLink.bq + "\\" + strMessage;
+                        savefile = _ctlMasterLink.GetFolder() + "\\" + _ctlMasterLink.SubFolder + "\\" + strMessage;
                     }
                     savefile = savefile.Replace("\\\\", "\\");
                     //Save Data Capture file
@@ -257,10 +257,10 @@ namespace easyDnc5
         }
 
         /// <summary>
-        /// Derives a file name from the received text. With bv set and found, it is the run of
-        /// digits, "_", ".", space or "-" straight after bv. For example bv "O" and text "O1234
-        /// (X)" give "1234", or "O1234" when bw is "YES". Otherwise it falls back to
-        /// GetReceiveLineBlock1.
+        /// Derives a file name from the received text. With NamePrefix set and found, it is the run
+        /// of digits, "_", ".", space or "-" straight after NamePrefix. For example NamePrefix "O"
+        /// and text "O1234 (X)" give "1234", or "O1234" when KeepPrefix is "YES". Otherwise it
+        /// falls back to GetReceiveLineBlock1.
         /// </summary>
         private string saveFile()
         {
@@ -268,21 +268,21 @@ namespace easyDnc5
             string txtFirst, txtResult;
 
             //if no criteria on save file
-            if (_ctlMasterLink.bv.Trim() == string.Empty)
+            if (_ctlMasterLink.NamePrefix.Trim() == string.Empty)
             {
                 txtResult = GetReceiveLineBlock1();
             }
             else
             {
                 //if no data for criteria to get first word.
-                int tempPosition = txtReceived.Text.IndexOf(_ctlMasterLink.bv);
+                int tempPosition = txtReceived.Text.IndexOf(_ctlMasterLink.NamePrefix);
                 if (tempPosition < 0)
                 {
                     txtResult = GetReceiveLineBlock1();
                 }
                 else
                 {
-                    tempPosition += _ctlMasterLink.bv.Length;
+                    tempPosition += _ctlMasterLink.NamePrefix.Length;
                     txtFirst = string.Empty;
                     for (int pos = tempPosition; pos < txtReceived.Text.Length; pos++)
                     {
@@ -295,7 +295,7 @@ namespace easyDnc5
                         // been collected. The first such character after that ends the name.
                         if (txtFirst.Trim().Length > 0)
                         {
-                            if (_ctlMasterLink.bw == "YES") { txtResult = _ctlMasterLink.bv + txtFirst; }
+                            if (_ctlMasterLink.KeepPrefix == "YES") { txtResult = _ctlMasterLink.NamePrefix + txtFirst; }
                             else { txtResult = txtFirst; }
                             return txtResult;
                         }
@@ -316,8 +316,8 @@ namespace easyDnc5
             string txtShort = string.Empty;
             bool blockon = false;
             string strlist = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ._- \r(";
-            // When bs is "YES", the characters >, <, ~ and | are also accepted in the name.
-            if (_ctlMasterLink.bs == "YES")
+            // When AllowSymbols is "YES", the characters >, <, ~ and | are also accepted.
+            if (_ctlMasterLink.AllowSymbols == "YES")
             {
                 strlist = strlist + "><~|CL";
             }
@@ -429,7 +429,7 @@ namespace easyDnc5
                     lblReceived.Text = "Receiving";
                 }
                 // Any received data resets the quiet-time count that tmrAutoSave_Tick compares
-                // against bn.
+                // against QuietSeconds.
                 _inactivity = 0;
                 //Read data from port
                 byte[] buffer = new byte[bytesForRead];
