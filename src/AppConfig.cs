@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.IO.Ports;
 using System.Text;
 using System.Windows.Forms;
 
@@ -25,10 +24,7 @@ public static class AppConfig
     public static int FormHeight = 454;
     public static bool isWar3Mode = false;
     /// <summary>Hides the receive view's close button.</summary>
-    public static bool hn = false;
-
-    /// <summary>Names of System.IO.Ports.Handshake, indexed by a machine's GetHandshake().</summary>
-    public static string[] ib = Enum.GetNames(typeof(Handshake));
+    public static bool HideCloseButton = false;
 
     public static readonly string ProductName = "DNC";
     public static string _CaptionFixX = ProductName;
@@ -91,7 +87,7 @@ public static class AppConfig
             else if (key == "FormWidth") { FormWidth = ParseInt(value); }
             else if (key == "FormHeight") { FormHeight = ParseInt(value); }
             else if (key == "isWar3Mode") { bool.TryParse(value, out isWar3Mode); }
-            else if (key == "hn") { bool.TryParse(value, out hn); }
+            else if (key == "hn") { bool.TryParse(value, out HideCloseButton); }
             else if (key == "RegisterCode") { g_Dec_Registercode = value; }
             else if (key == "FirstUse") { firstUse = value; }
             else if (key == "RegisterTryCount") { RegisterTryCount = ParseInt(value); }
@@ -140,7 +136,7 @@ public static class AppConfig
         lines.Add("FormWidth=" + FormWidth);
         lines.Add("FormHeight=" + FormHeight);
         lines.Add("isWar3Mode=" + isWar3Mode);
-        lines.Add("hn=" + hn);
+        lines.Add("hn=" + HideCloseButton);
         lines.Add("RegisterCode=" + g_Dec_Registercode);
         lines.Add("FirstUse=" + firstUse);
         lines.Add("RegisterTryCount=" + RegisterTryCount);

@@ -84,7 +84,7 @@ public class IScanHost : UserControl
     public string GetDetectedLineEnd() { return detectedLineEnd; }
     public void SetDetectedLineEnd(string value) { detectedLineEnd = value; }
 
-    /// <summary>Index into the names of System.IO.Ports.Handshake (AppConfig.ib).</summary>
+    /// <summary>The System.IO.Ports.Handshake value as a number.</summary>
     public int GetHandshake() { return AppConfig.ParseInt(Settings["handshake"]); }
 
     /// <summary>The folder that programs are sent from and captures are saved to.</summary>

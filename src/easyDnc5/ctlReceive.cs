@@ -36,7 +36,7 @@ namespace easyDnc5
         //Region - Events
         private void ctlReceive_Load(Object sender, EventArgs e)
         {
-            if (AppConfig.hn)
+            if (AppConfig.HideCloseButton)
             {
                 pbLog.Visible = false;
             }
@@ -50,7 +50,7 @@ namespace easyDnc5
             lblLinkDes.Text += "\r\n" + _ctlMasterLink.GetName() + " [";
             lblLinkDes.Text = lblLinkDes.Text + "] " + _ctlMasterLink.GetPortName() + "\r\n";
             lblLinkDes.Text = lblLinkDes.Text + _ctlMasterLink.GetBaudRate() + ", " + _ctlMasterLink.GetParity().Substring(0, 1) + ", " + _ctlMasterLink.GetDataBits() + ", " + _ctlMasterLink.GetStopBits() + "\r\n";
-            lblLinkDes.Text += "DB#" + AppConfig.ib[_ctlMasterLink.GetHandshake()];
+            lblLinkDes.Text += "DB#" + (Handshake)_ctlMasterLink.GetHandshake();
             if (_isRemoteLink)
             {
                 lblMil.Text = "Remote link:";
