@@ -6,7 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 
 /// <summary>
-/// The window of one machine inside the main window. hOption opens the machine's serial port and
+/// The window of one machine inside the main window. OpenView opens the machine's serial port and
 /// shows one view on it: 1 local link, 2 port scan, 3 and 4 remote link.
 /// </summary>
 public class MainForm : Form
@@ -28,7 +28,7 @@ public class MainForm : Form
         FormClosed += new FormClosedEventHandler(MainForm_FormClosed);
     }
 
-    public void hOption(int option)
+    public void OpenView(int option)
     {
         ScanPort.PortName = host.GetPortName();
         ScanPort.BaudRate = host.GetBaudRate();
@@ -116,13 +116,13 @@ public class MainForm : Form
     }
 
     /// <summary>Adds a line to the window's log.</summary>
-    public void hi(string text)
+    public void AddLog(string text)
     {
         log.AppendLine(text);
     }
 
     /// <summary>Sends the box's text to the machine.</summary>
-    public void hi(RichTextBox box)
+    public void SendText(RichTextBox box)
     {
         easyDnc5.ctlSend panel = new easyDnc5.ctlSend(ScanPort, host, host.GetName(), box.Text);
         panel.Dock = DockStyle.Fill;
@@ -130,12 +130,12 @@ public class MainForm : Form
         panel.BringToFront();
     }
 
-    public string wm()
+    public string GetLog()
     {
         return log.ToString();
     }
 
-    public void hl()
+    public void ClearLog()
     {
         log.Length = 0;
     }

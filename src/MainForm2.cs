@@ -722,7 +722,7 @@ public sealed class MainForm2 : Form
         tcp_server[Index] = new MainForm(AppConfig.server[Index]);
 
         //차일드 채팅창 오픈
-        tcp_server[Index].hOption(SelectedOption);
+        tcp_server[Index].OpenView(SelectedOption);
         // The MDI parent is set before Show so the window opens inside this form.
         tcp_server[Index].MdiParent = this;
         tcp_server[Index].Show();

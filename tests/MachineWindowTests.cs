@@ -76,7 +76,7 @@ public class MachineWindowTests : UiTest
 
         Raise(Field<Label>(view, "lblStatus"));
 
-        Assert.AreEqual("", window.wm());
+        Assert.AreEqual("", window.GetLog());
         Assert.AreEqual("", Field<TextBox>(view, "txtRSend").Text);
 
         // A capture subfolder goes between the folder and the name.
@@ -106,7 +106,7 @@ public class MachineWindowTests : UiTest
         Assert.AreEqual(program, Receive(program.Length));
         Pump(200);
         Assert.AreEqual(program.Length, Field<ProgressBar>(panel, "pgbSend").Value);
-        StringAssert.Contains("Sent O1234", window.wm());
+        StringAssert.Contains("Sent O1234", window.GetLog());
 
         Field<Button>(panel, "btnClose").PerformClick();
         Assert.IsNull(View<ctlSend>(window));

@@ -230,7 +230,7 @@ namespace easyDnc5
                     //Clear TextBox on Receive
                     txtReceived.Clear();
                     //Send message to Parent
-                    try { ((MainForm)this.ParentForm).hi(temp1); }
+                    try { ((MainForm)this.ParentForm).AddLog(temp1); }
                     catch { }
                 }
                 //Clear Transfer File.
@@ -241,7 +241,7 @@ namespace easyDnc5
 
         private void uploadToolStripButton_Click(Object sender, EventArgs e)
         {
-            (this.ParentForm as MainForm).hi(txtReceived);
+            (this.ParentForm as MainForm).SendText(txtReceived);
         }
         private void DrawRecordBox(string columnName)
         {
@@ -368,7 +368,7 @@ namespace easyDnc5
 
         private void settingToolStripButton_Click(Object sender, EventArgs e)
         {
-            txtRSend.Text = (this.ParentForm as MainForm).wm();
+            txtRSend.Text = (this.ParentForm as MainForm).GetLog();
             pnlPop.Top = 50;
             pnlPop.Left = 50;
             pnlPop.Visible = true;
@@ -379,7 +379,7 @@ namespace easyDnc5
         {
             try
             {
-                (this.ParentForm as MainForm).hl();
+                (this.ParentForm as MainForm).ClearLog();
             }
             catch
             {

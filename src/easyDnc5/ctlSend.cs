@@ -65,7 +65,7 @@ namespace easyDnc5
             if (_sent == _data.Length)
             {
                 tmrSend.Enabled = false;
-                ((MainForm)this.ParentForm).hi("Sent " + _name + " (" + _sent + " bytes)");
+                ((MainForm)this.ParentForm).AddLog("Sent " + _name + " (" + _sent + " bytes)");
             }
         }
 
