@@ -25,13 +25,13 @@ public static class ImageResources
     public static Image sys_connect() { return Blank(48, 48); }
     public static Image Logo() { return Blank(65, 59); }
     public static Image BusyAnimation() { return Blank(49, 50); }
-    public static Image jx() { return Blank(86, 42); }
-    public static Image jy() { return Blank(86, 42); }
-    public static Image xb() { return Blank(42, 29); }
-    public static Image jm() { return Blank(40, 40); }
-    public static Image ix() { return Blank(16, 16); }
-    public static Image jt() { return Blank(40, 40); }
-    public static Image je() { return Blank(56, 52); }
+    public static Image LocalLink() { return Blank(86, 42); }
+    public static Image RemoteLink() { return Blank(86, 42); }
+    public static Image ReceiveStatus() { return Blank(42, 29); }
+    public static Image ClearIcon() { return Blank(40, 40); }
+    public static Image SendIcon() { return Blank(16, 16); }
+    public static Image SaveIcon() { return Blank(40, 40); }
+    public static Image HelpLogo() { return Blank(56, 52); }
     public static Image LogoDefault() { return Blank(376, 131); }
     public static Image LogoTransparent() { return Blank(376, 131); }
     public static Image SuccessIcon() { return Blank(38, 38); }

@@ -54,7 +54,7 @@ namespace easyDnc5
             if (_isRemoteLink)
             {
                 lblMil.Text = "Remote link:";
-                btnSetting.Image = ImageResources.jy();
+                btnSetting.Image = ImageResources.RemoteLink();
                 btnClear.Visible = false;
                 btnSave.Visible = false;
                 // Remote mode hides the clear and save buttons, so the text box widens into that
@@ -692,7 +692,7 @@ namespace easyDnc5
             // 
             // pictureBox
             // 
-            this.pictureBox.Image = ImageResources.xb();
+            this.pictureBox.Image = ImageResources.ReceiveStatus();
             this.pictureBox.Location = new System.Drawing.Point(10, 18);
             this.pictureBox.Name = "pictureBox";
             this.pictureBox.Size = new System.Drawing.Size(42, 29);
@@ -784,7 +784,7 @@ namespace easyDnc5
             // 
             // btnSetting
             // 
-            this.btnSetting.Image = ImageResources.jx();
+            this.btnSetting.Image = ImageResources.LocalLink();
             this.btnSetting.Location = new System.Drawing.Point(9, 22);
             this.btnSetting.Name = "btnSetting";
             this.btnSetting.Size = new System.Drawing.Size(86, 42);
@@ -834,7 +834,7 @@ namespace easyDnc5
             // 
             this.btnClear.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnClear.BackColor = System.Drawing.Color.White;
-            this.btnClear.Image = ImageResources.jm();
+            this.btnClear.Image = ImageResources.ClearIcon();
             this.btnClear.Location = new System.Drawing.Point(592, 24);
             this.btnClear.Name = "btnClear";
             this.btnClear.Size = new System.Drawing.Size(45, 45);
@@ -849,7 +849,7 @@ namespace easyDnc5
             this.lblRLabel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblRLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblRLabel.ForeColor = System.Drawing.Color.Green;
-            this.lblRLabel.Image = ImageResources.ix();
+            this.lblRLabel.Image = ImageResources.SendIcon();
             this.lblRLabel.Location = new System.Drawing.Point(568, 3);
             this.lblRLabel.Margin = new System.Windows.Forms.Padding(0);
             this.lblRLabel.Name = "lblRLabel";
@@ -862,7 +862,7 @@ namespace easyDnc5
             // 
             this.btnSave.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnSave.BackColor = System.Drawing.Color.White;
-            this.btnSave.Image = ImageResources.jt();
+            this.btnSave.Image = ImageResources.SaveIcon();
             this.btnSave.Location = new System.Drawing.Point(592, 73);
             this.btnSave.Name = "btnSave";
             this.btnSave.Size = new System.Drawing.Size(45, 45);
@@ -885,7 +885,7 @@ namespace easyDnc5
             // 
             // pbHelpLogo
             // 
-            this.pbHelpLogo.Image = ImageResources.je();
+            this.pbHelpLogo.Image = ImageResources.HelpLogo();
             this.pbHelpLogo.Location = new System.Drawing.Point(12, 33);
             this.pbHelpLogo.Name = "pbHelpLogo";
             this.pbHelpLogo.Size = new System.Drawing.Size(56, 52);
