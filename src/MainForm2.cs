@@ -47,7 +47,7 @@ public sealed class MainForm2 : Form
     /// Kept parallel to AppConfig.server: entry i is the window for machine i, so every add, remove
     /// and reindex must touch both lists at the same position.
     /// </summary>
-    private List<MainForm> tcp_server = new List<MainForm>();
+    private List<MainForm> machineWindows = new List<MainForm>();
 
     public MainForm2()
     {
@@ -501,14 +501,14 @@ public sealed class MainForm2 : Form
     }
 
     /// <summary>
-    /// Index must be within tcp_server; the window is closed but its list entry is kept.
+    /// Index must be within machineWindows; the window is closed but its list entry is kept.
     /// </summary>
     public void CloseChildForm(int Index)
     {
-        tcp_server[Index].Close();
+        machineWindows[Index].Close();
     }
 
-    private void UpDown_Pre()
+    private void UpdateScrollButtons()
     {
         // 132 is the bottom of picMenu (35 + 97), so the list starts below the logo unless
         // scrolled away.
@@ -566,13 +566,12 @@ public sealed class MainForm2 : Form
     private void cmdNext_Click(object sender, EventArgs e)
     {
         // Both buttons stay disabled through the DoEvents loop so a second click cannot start
-        // another scroll; UpDown_Pre enables them again.
+        // another scroll; UpdateScrollButtons enables them again.
         cmdPre.Enabled = false;
         cmdNext.Enabled = false;
         // The division is on ints, so the step is a whole number of 80-pixel rows. A 251-pixel
         // panel gives 3 rows, i = 240, and 80 moves of 3 pixels.
-        double ScrollHeight = (double)(pnlScrollMenu.Height / 80);
-        int i = (int)Math.Floor(ScrollHeight) * 80;
+        int i = pnlScrollMenu.Height / 80 * 80;
 
         for (int j = 1; j < i; j += 3)
         {
@@ -585,15 +584,14 @@ public sealed class MainForm2 : Form
             System.Windows.Forms.Application.DoEvents();
         }
 
-        UpDown_Pre();
+        UpdateScrollButtons();
     }
 
     private void cmdPre_Click(object sender, EventArgs e)
     {
         cmdPre.Enabled = false;
         cmdNext.Enabled = false;
-        double ScrollHeight = (double)(pnlScrollMenu.Height / 80);
-        int i = (int)Math.Floor(ScrollHeight) * 80;
+        int i = pnlScrollMenu.Height / 80 * 80;
 
         for (int j = 1; j < i; j += 3)
         {
@@ -605,7 +603,7 @@ public sealed class MainForm2 : Form
             }
             System.Windows.Forms.Application.DoEvents();
         }
-        UpDown_Pre();
+        UpdateScrollButtons();
     }
 
     //Form Load----------------------------------------------------------------------
@@ -634,8 +632,8 @@ public sealed class MainForm2 : Form
 
         Graphics graphics = CreateGraphics();
 
-        // Above 100 DPI mini mode is turned off, and UpDown_Pre then shifts the list by 49 instead
-        // of 65.
+        // Above 100 DPI mini mode is turned off, and UpdateScrollButtons then shifts the list by 49
+        // instead of 65.
         if (graphics.DpiX > 100)
         {
             AppConfig.MiniMode = false;
@@ -656,11 +654,11 @@ public sealed class MainForm2 : Form
             //서버 리스트 객체 보이기
             picScroll.Controls.Add(AppConfig.server[hListCount]);
             //TCP 서버 카운터 리스트 추가
-            tcp_server.Add(new MainForm(AppConfig.server[hListCount]));
+            machineWindows.Add(new MainForm(AppConfig.server[hListCount]));
         }
 
         //TCP 서버 리스트 헤더 구성
-        TCP_ListHeadInfo();
+        LayoutItems();
 
         if (AppConfig.MainServerNumber < 14 || AppConfig.g_Dec_Registercode.Length < 5)
         {
@@ -688,7 +686,7 @@ public sealed class MainForm2 : Form
         }
     }
 
-    private void TCP_ListHeadInfo()
+    private void LayoutItems()
     {
         int Server_Position;
 
@@ -706,27 +704,27 @@ public sealed class MainForm2 : Form
         picScroll.Height = (Server_Position * 80) + 32;
 
         cmdAdd.Visible = true;
-        UpDown_Pre();
+        UpdateScrollButtons();
     }
 
-    private void TCP_OpenedServer(int Index, int SelectedOption)
+    private void OpenMachineWindow(int Index, int SelectedOption)
     {
         AppConfig.ChildWidth = ClientSize.Width - Splitter1.Width - 5;
         AppConfig.ChildHeight = ClientSize.Height - 5;
 
         // The existing window is always closed and replaced, so opening a machine again in another
         // mode starts a fresh window.
-        tcp_server[Index].Close();
-        tcp_server[Index].Dispose();
+        machineWindows[Index].Close();
+        machineWindows[Index].Dispose();
 
-        tcp_server[Index] = new MainForm(AppConfig.server[Index]);
+        machineWindows[Index] = new MainForm(AppConfig.server[Index]);
 
         //차일드 채팅창 오픈
-        tcp_server[Index].OpenView(SelectedOption);
+        machineWindows[Index].OpenView(SelectedOption);
         // The MDI parent is set before Show so the window opens inside this form.
-        tcp_server[Index].MdiParent = this;
-        tcp_server[Index].Show();
-        tcp_server[Index].BringToFront();
+        machineWindows[Index].MdiParent = this;
+        machineWindows[Index].Show();
+        machineWindows[Index].BringToFront();
         //채팅창안에 계속 반복으로 로딘되는거 방지
         picSidebar.Visible = false;
     }
@@ -737,10 +735,10 @@ public sealed class MainForm2 : Form
         bool dncServer = true;
 
         // The sender must be a list item (IScanHost); its index selects the entry in both lists.
-        int hwdID = ((IScanHost)eventSender).GetIndex();
+        int itemIndex = ((IScanHost)eventSender).GetIndex();
 
         // Clicking the item that owns the open pop-up closes it instead of reopening it.
-        if (hwdID == tagLastServer && FadePanel.Visible)
+        if (itemIndex == tagLastServer && FadePanel.Visible)
         {
             FadePanel.Visible = false;
             return;
@@ -760,7 +758,7 @@ public sealed class MainForm2 : Form
         {
 
             //같은 리스트이면
-            if (AppConfig.server[hwdID].isUSE)
+            if (AppConfig.server[itemIndex].isUSE)
             {
                 dncServer = false;
             }
@@ -778,7 +776,7 @@ public sealed class MainForm2 : Form
             }
         }
 
-        if (tcp_server[hwdID].Visible)
+        if (machineWindows[itemIndex].Visible)
         {
             picSidebar.Visible = false;
         }
@@ -793,16 +791,16 @@ public sealed class MainForm2 : Form
 
         // When another machine's window is already open, it is brought forward instead of showing
         // the pop-up.
-        if (tcp_server[hwdID].Visible && hwdID != tagLastServer)
+        if (machineWindows[itemIndex].Visible && itemIndex != tagLastServer)
         {
-            tcp_server[hwdID].Activate();
+            machineWindows[itemIndex].Activate();
 
             picSidebar.Visible = false;
 
             dncServer = false;
         }
 
-        HighlightItem(hwdID);
+        HighlightItem(itemIndex);
 
         if (dncServer)
         {
@@ -813,7 +811,7 @@ public sealed class MainForm2 : Form
 
             // Boot mode "3", or any run outside War3 mode, gets the short pop-up without the
             // auto-run button.
-            if ((AppConfig.server[hwdID].bootMode == System.Convert.ToString("3")) || (!AppConfig.isWar3Mode))
+            if ((AppConfig.server[itemIndex].bootMode == "3") || (!AppConfig.isWar3Mode))
             {
                 FadePanel.Height = cmdSbAbout.Bottom + 3;
                 cmdSbAuto.Visible = false;
@@ -877,9 +875,9 @@ public sealed class MainForm2 : Form
 
     public void ValidateChildVisibility(object eventSender, EventArgs eventArgs)
     {
-        int hwdID = ((IScanHost)eventSender).GetIndex();
+        int itemIndex = ((IScanHost)eventSender).GetIndex();
 
-        if (tcp_server[hwdID].Visible)
+        if (machineWindows[itemIndex].Visible)
         {
         }
     }
@@ -892,7 +890,7 @@ public sealed class MainForm2 : Form
             return;
         }
 
-        // Hidden here and shown again by TCP_ListHeadInfo once the list is rebuilt.
+        // Hidden here and shown again by LayoutItems once the list is rebuilt.
         cmdAdd.Visible = false;
 
         // The count before Add is the new item's index, so the third machine is named 서버3.
@@ -907,17 +905,17 @@ public sealed class MainForm2 : Form
         //DNC 서버 객체를 스크롤 패널에 추가
         picScroll.Controls.Add(AppConfig.server[i]);
         //TCP 서버 카운터 리스트 추가
-        tcp_server.Add(new MainForm(AppConfig.server[i]));
+        machineWindows.Add(new MainForm(AppConfig.server[i]));
         //TCP 서버 리스트 헤더 구성
-        TCP_ListHeadInfo();
+        LayoutItems();
         //환경설정 저장(업무용)
         AppConfig.SaveConfig();
     }
 
     private void Main_Resize(object eventSender, EventArgs eventArgs)
     {
-        UpDown_Pre();
-        Close_Check_Setup_Form();
+        UpdateScrollButtons();
+        ClosePortScanWindows();
 
         // Only the normal-state size is stored, so a maximized or minimized size is never saved as
         // the start size.
@@ -932,21 +930,21 @@ public sealed class MainForm2 : Form
     {
         FadePanel.Visible = false;
 
-        TCP_OpenedServer(tagLastServer, 1);
+        OpenMachineWindow(tagLastServer, 1);
     }
 
     private void cmdSbAbout_Click(object eventSender, EventArgs eventArgs)
     {
         FadePanel.Visible = false;
 
-        TCP_OpenedServer(tagLastServer, 2);
+        OpenMachineWindow(tagLastServer, 2);
     }
 
     private void cmdSbAuto_Click(object eventSender, EventArgs eventArgs)
     {
         FadePanel.Visible = false;
 
-        TCP_OpenedServer(tagLastServer, 3);
+        OpenMachineWindow(tagLastServer, 3);
     }
 
     private void FadePanel_Leave(object eventSender, EventArgs eventArgs)
@@ -958,7 +956,7 @@ public sealed class MainForm2 : Form
     {
         LayoutMdi(System.Windows.Forms.MdiLayout.TileVertical);
 
-        Close_Check_Setup_Form();
+        ClosePortScanWindows();
 
         pnlMenu.Visible = false;
     }
@@ -967,7 +965,7 @@ public sealed class MainForm2 : Form
     {
         LayoutMdi(System.Windows.Forms.MdiLayout.TileHorizontal);
 
-        Close_Check_Setup_Form();
+        ClosePortScanWindows();
 
         pnlMenu.Visible = false;
     }
@@ -976,7 +974,7 @@ public sealed class MainForm2 : Form
     {
         LayoutMdi(System.Windows.Forms.MdiLayout.Cascade);
 
-        Close_Check_Setup_Form();
+        ClosePortScanWindows();
 
         pnlMenu.Visible = false;
     }
@@ -1005,16 +1003,13 @@ public sealed class MainForm2 : Form
         FadePanel.Visible = false;
     }
 
-    private void Close_Check_Setup_Form()
+    private void ClosePortScanWindows()
     {
-        System.Windows.Forms.Form child;
-
-        foreach (System.Windows.Forms.Form tempLoopVar_child in MdiChildren)
+        foreach (System.Windows.Forms.Form child in MdiChildren)
         {
-            child = tempLoopVar_child;
             // Only a child named "frmSetup" is told its options closed, and it must be a MainForm
             // for the cast.
-            if ((child.Name == "frmSetup"))
+            if (child.Name == "frmSetup")
             {
                 ((MainForm) child).OptionClosed(null, null);
             }
@@ -1154,14 +1149,14 @@ public sealed class MainForm2 : Form
     {
         if (tagLastServer >= 0)
         {
-            TCP_OpenedServer(tagLastServer, 4);
+            OpenMachineWindow(tagLastServer, 4);
         }
     }
 
     private void mnuExit_Click(object eventSender, EventArgs eventArgs)
     {
         // An item whose window is open cannot be deleted.
-        if (tcp_server[tagLastServer].Visible)
+        if (machineWindows[tagLastServer].Visible)
         {
             MessageBox.Show("창이 열려 있는 항목은 삭제할 수 없습니다.");
             return;
@@ -1173,14 +1168,14 @@ public sealed class MainForm2 : Form
             return;
         }
 
-        // Both lists lose the same index so they stay aligned, and TCP_ListHeadInfo then renumbers
+        // Both lists lose the same index so they stay aligned, and LayoutItems then renumbers
         // the remaining items from 0.
         AppConfig.server[tagLastServer].Dispose();
         AppConfig.server.RemoveAt(tagLastServer);
-        tcp_server[tagLastServer].Dispose();
-        tcp_server.RemoveAt(tagLastServer);
+        machineWindows[tagLastServer].Dispose();
+        machineWindows.RemoveAt(tagLastServer);
 
-        TCP_ListHeadInfo();
+        LayoutItems();
         AppConfig.SaveConfig();
     }
 
@@ -1202,7 +1197,7 @@ public sealed class MainForm2 : Form
         {
             if (AppConfig.server[tagLastServer].startMode == "1")
             {
-                TCP_OpenedServer(tagLastServer, 3);
+                OpenMachineWindow(tagLastServer, 3);
             }
         }
 

@@ -218,7 +218,7 @@ public abstract class UiTest
 
     protected MainForm Window(int index)
     {
-        return Field<List<MainForm>>(main, "tcp_server")[index];
+        return Field<List<MainForm>>(main, "machineWindows")[index];
     }
 
     protected static T View<T>(Control window) where T : Control
