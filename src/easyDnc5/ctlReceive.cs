@@ -24,13 +24,13 @@ namespace easyDnc5
         private System.ComponentModel.IContainer components = null;
 
         //Constructors
-        public ctlReceive(SerialPort sPort, IScanHost ctl, bool boRemo)
+        public ctlReceive(SerialPort sPort, IScanHost ctl, bool isRemoteLink)
         {
             InitializeComponent();
             _methodDelegate = new ReadSerialDelegate(DataReceived);
             _serialPort = sPort;
             _ctlMasterLink = ctl;
-            _isRemoteLink = boRemo;
+            _isRemoteLink = isRemoteLink;
         }
 
         //Region - Events
@@ -144,7 +144,7 @@ namespace easyDnc5
             //Show save data
             if (!_isRemoteLink)
             {
-                txtFileName.Text = saveFile();
+                txtFileName.Text = DeriveFileName();
                 btnSave.Enabled = true;
             }
             else    //Capture data
@@ -153,15 +153,15 @@ namespace easyDnc5
                 bool findstart = false;
                 // Remote mode: if RequestMarker is present, read the requested name after it.
                 // Otherwise save what arrived as a capture file.
-                int temp = txtReceived.Text.IndexOf(_ctlMasterLink.RequestMarker);
-                if (temp > -1)
+                int markerIndex = txtReceived.Text.IndexOf(_ctlMasterLink.RequestMarker);
+                if (markerIndex > -1)
                 {
                     findstart = true;
                     // Collection starts right after the marker, even before any '('. The '(' is
                     // skipped and turns collection on. ')' or a line end turns it off.
-                    temp += _ctlMasterLink.RequestMarker.Length;
+                    markerIndex += _ctlMasterLink.RequestMarker.Length;
 
-                    for (int i = temp; i < txtReceived.Text.Length; i++)
+                    for (int i = markerIndex; i < txtReceived.Text.Length; i++)
                     {
                         if (txtReceived.Text[i] == '(')     //found start capture block
                         {
@@ -192,7 +192,7 @@ namespace easyDnc5
                         // later block. If none is found, no sending panel opens.
                         if (!findstart && strMessage.Trim().Length > 1)
                         {
-                            DrawRecordBox(strMessage.Trim());
+                            ShowSendPanel(strMessage.Trim());
                             break;
                         }
                         if (!findstart) { strMessage = string.Empty; }
@@ -200,8 +200,8 @@ namespace easyDnc5
                 }
                 else
                 {
-                    string temp1 = string.Empty;
-                    strMessage = saveFile();
+                    string logText = string.Empty;
+                    strMessage = DeriveFileName();
                     // The path is GetFolder() joined with the derived name, with SubFolder in
                     // between when set. Doubled backslashes are collapsed afterwards.
                     string savefile = _ctlMasterLink.GetFolder() + "\\" + strMessage;
@@ -216,21 +216,21 @@ namespace easyDnc5
                         try
                         {
                             txtReceived.SaveFile(savefile, RichTextBoxStreamType.PlainText);
-                            temp1 = "Save CNC data to " + savefile;
+                            logText = "Save CNC data to " + savefile;
                         }
                         catch
                         {
-                            temp1 = "File name (" + savefile;
+                            logText = "File name (" + savefile;
                         }
                     }
                     else
                     {
-                        temp1 = "No data feedback receiving or typed the file you wish to save it";
+                        logText = "No data feedback receiving or typed the file you wish to save it";
                     }
                     //Clear TextBox on Receive
                     txtReceived.Clear();
                     //Send message to Parent
-                    try { ((MainForm)this.ParentForm).AddLog(temp1); }
+                    try { ((MainForm)this.ParentForm).AddLog(logText); }
                     catch { }
                 }
                 //Clear Transfer File.
@@ -243,26 +243,26 @@ namespace easyDnc5
         {
             (this.ParentForm as MainForm).SendText(txtReceived);
         }
-        private void DrawRecordBox(string columnName)
+        private void ShowSendPanel(string fileName)
         {
             // The sending panel is added to the parent form, sized to this control's client area,
             // and brought to the front so it covers this panel.
-            ctlSend ctl1 = new ctlSend(_serialPort, _ctlMasterLink, columnName, null);
-            this.ParentForm.Controls.Add(ctl1);
-            ctl1.Left = 0;
-            ctl1.Top = 0;
-            ctl1.Size = ClientSize;
-            ctl1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            ctl1.BringToFront();
+            ctlSend sendPanel = new ctlSend(_serialPort, _ctlMasterLink, fileName, null);
+            this.ParentForm.Controls.Add(sendPanel);
+            sendPanel.Left = 0;
+            sendPanel.Top = 0;
+            sendPanel.Size = ClientSize;
+            sendPanel.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            sendPanel.BringToFront();
         }
 
         /// <summary>
         /// Derives a file name from the received text. With NamePrefix set and found, it is the run
         /// of digits, "_", ".", space or "-" straight after NamePrefix. For example NamePrefix "O"
         /// and text "O1234 (X)" give "1234", or "O1234" when KeepPrefix is "YES". Otherwise it
-        /// falls back to GetReceiveLineBlock1.
+        /// falls back to GetFirstBlock.
         /// </summary>
-        private string saveFile()
+        private string DeriveFileName()
         {
             string splitter = "1234567890_. -";
             string txtFirst, txtResult;
@@ -270,7 +270,7 @@ namespace easyDnc5
             //if no criteria on save file
             if (_ctlMasterLink.NamePrefix.Trim() == string.Empty)
             {
-                txtResult = GetReceiveLineBlock1();
+                txtResult = GetFirstBlock();
             }
             else
             {
@@ -278,7 +278,7 @@ namespace easyDnc5
                 int tempPosition = txtReceived.Text.IndexOf(_ctlMasterLink.NamePrefix);
                 if (tempPosition < 0)
                 {
-                    txtResult = GetReceiveLineBlock1();
+                    txtResult = GetFirstBlock();
                 }
                 else
                 {
@@ -300,7 +300,7 @@ namespace easyDnc5
                             return txtResult;
                         }
                     }
-                    txtResult = GetReceiveLineBlock1();
+                    txtResult = GetFirstBlock();
                 }
             }
             return txtResult;
@@ -311,7 +311,7 @@ namespace easyDnc5
         /// character ends it. The run must be longer than one character after trimming. It returns
         /// empty if the text ends without such a break.
         /// </summary>
-        private string GetReceiveLineBlock1()
+        private string GetFirstBlock()
         {
             string txtShort = string.Empty;
             bool blockon = false;
