@@ -12,7 +12,7 @@ namespace easyDnc5 {
         private System.Windows.Forms.Button btnClose;
         private System.Windows.Forms.PictureBox picLogo;
         private IScanHost host;
-        private ctlPortScan.DataReceivedDelegate dataReceivedHandler;
+        private DataReceivedDelegate dataReceivedHandler;
         private System.ComponentModel.IContainer components = null;
         private bool baudDetected = false;
         private bool formatDetected = false;
@@ -27,7 +27,7 @@ namespace easyDnc5 {
         private int idleSeconds = 0;
         public ctlPortScan(IScanHost ctl) {
             InitializeComponent();
-            dataReceivedHandler = new ctlPortScan.DataReceivedDelegate(ProcessData);
+            dataReceivedHandler = new DataReceivedDelegate(ProcessData);
             host = ctl;
         }
         protected override void Dispose(bool disposing) {
@@ -79,14 +79,14 @@ namespace easyDnc5 {
             pnlSide.Name = StringTable.Get(-152016066);
             pnlSide.Size = new System.Drawing.Size(121, 541);
             pnlSide.TabIndex = 34;
-            picLogo.Image = (System.Drawing.Image)ImageResources.Logo();
+            picLogo.Image = ImageResources.Logo();
             picLogo.Location = new System.Drawing.Point(25, 40);
             picLogo.Name = StringTable.Get(-152016088);
             picLogo.Size = new System.Drawing.Size(65, 59);
             picLogo.TabIndex = 35;
             picLogo.TabStop = false;
             picBusy.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-            picBusy.Image = (System.Drawing.Image)ImageResources.BusyAnimation();
+            picBusy.Image = ImageResources.BusyAnimation();
             picBusy.Location = new System.Drawing.Point(41, 432);
             picBusy.Name = StringTable.Get(-152016034);
             picBusy.Size = new System.Drawing.Size(49, 50);
@@ -297,16 +297,16 @@ namespace easyDnc5 {
             // Any received data restarts the idle countdown in tmrIdle_Tick.
             idleSeconds = 0;
         }
-        public void DataReceived_Event(System.IO.Ports.SerialPort s1) {
+        public void DataReceived_Event(System.IO.Ports.SerialPort port) {
             // Serial events arrive on a worker thread, so the call is marshalled to the UI thread.
             // An exception during Invoke, for example after the control is disposed, is swallowed.
             if (rtbOutput.InvokeRequired) {
                 try {
-                    this.Invoke(dataReceivedHandler, new object[] { s1 });
+                    this.Invoke(dataReceivedHandler, new object[] { port });
                 } catch {
                 }
             } else {
-                ProcessData(s1);
+                ProcessData(port);
             }
         }
         private void ctlPortScan_Load(object sender, System.EventArgs e) {
