@@ -495,9 +495,9 @@ public sealed class MainForm2 : Form
         this.ResumeLayout(false);
     }
 
-    public void SetAboutEnabled(bool visible)
+    public void SetAboutEnabled(bool enabled)
     {
-        cmdDel.Enabled = visible;
+        cmdDel.Enabled = enabled;
     }
 
     /// <summary>
@@ -732,7 +732,7 @@ public sealed class MainForm2 : Form
     //목록에 마우스를 올려놨을 때 영향 주는거 처리하는 코드들
     public void ShowItemPopup(object eventSender, MouseEventArgs eventArgs)
     {
-        bool dncServer = true;
+        bool showPopup = true;
 
         // The sender must be a list item (IScanHost); its index selects the entry in both lists.
         int itemIndex = ((IScanHost)eventSender).GetIndex();
@@ -760,7 +760,7 @@ public sealed class MainForm2 : Form
             //같은 리스트이면
             if (AppConfig.server[itemIndex].isUSE)
             {
-                dncServer = false;
+                showPopup = false;
             }
         }
 
@@ -771,7 +771,7 @@ public sealed class MainForm2 : Form
             {
                 if (s.isUSE)
                 {
-                    dncServer = false;
+                    showPopup = false;
                 }
             }
         }
@@ -797,12 +797,12 @@ public sealed class MainForm2 : Form
 
             picSidebar.Visible = false;
 
-            dncServer = false;
+            showPopup = false;
         }
 
         HighlightItem(itemIndex);
 
-        if (dncServer)
+        if (showPopup)
         {
             Point MainPointer = PointToClient(Cursor.Position);
 
